@@ -6,7 +6,7 @@ using UnityEngine;
 [Serializable]
 public class Timeleft : MonoBehaviour
 {
-    public int timeLeft;
+    public float timeLeft;
 
     public Timeleft()
     {
@@ -15,8 +15,7 @@ public class Timeleft : MonoBehaviour
 
     public virtual void Update()
     {
-        // The cast drops the fraction, so 30 minus a 0.016 s frame gives 29.
-        timeLeft = (int)(timeLeft - Time.deltaTime);
+        timeLeft = timeLeft - Time.deltaTime;
         if ((timeLeft < 0))
         {
             Main();

@@ -95,7 +95,7 @@ public class Timer : MonoBehaviour
             {
                 // This ends once the value falls to Endtime, not zero: timerStartat 60, Endtime 10
                 // and startTime 0 end at Time.time 50.
-                secondCountDown = timerStart - (Time.time + startTime);
+                secondCountDown = timerStart - (Time.time - startTime);
                 if (!(secondCountDown > Endtime))
                 {
                     Application.LoadLevel(3);
