@@ -106,6 +106,7 @@ namespace UnityEngine
             Input.click = null;
             Screen.width = 1280;
             Screen.height = 720;
+            Screen.showCursor = true;
             GUI.skin = null;
             GUI.drawn.Clear();
             Gizmos.drawn.Clear();
