@@ -14,9 +14,7 @@ public class ScriptTests : EngineTest
         Assert.Empty(GUI.drawn);
         Input.keys.Add("escape");
         Engine.Frame(0.1f);
-        Assert.Equal(0, Time.timeScale);
-        Assert.Equal(0, AudioListener.volume);
-        Assert.True(Screen.showCursor);
+        Assert.Equal((0f, 0f, true), (Time.timeScale, AudioListener.volume, Screen.showCursor));
         Assert.Equal(new[] { "Rate Game", "More Games", "Quit Game" }, Drawn("Button"));
         Input.click = (640, 140);
         Engine.Frame(0.1f);
@@ -31,9 +29,7 @@ public class ScriptTests : EngineTest
         Assert.Empty(Application.urls);
         Input.keys.Add("escape");
         Engine.Frame(0.1f);
-        Assert.Equal(1, Time.timeScale);
-        Assert.Equal(1, AudioListener.volume);
-        Assert.False(Screen.showCursor);
+        Assert.Equal((1f, 1f, false), (Time.timeScale, AudioListener.volume, Screen.showCursor));
         Assert.Empty(GUI.drawn);
     }
 

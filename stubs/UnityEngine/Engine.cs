@@ -36,14 +36,20 @@ namespace UnityEngine
                 SendAll(o, message, null);
         }
 
-        // Plays one frame of the given seconds.
-        public static void Frame(float seconds)
+        // What a frame showed and asked for stays readable until the next one starts.
+        static void ClearRecords()
         {
             GUI.drawn.Clear();
             Gizmos.drawn.Clear();
             Application.loadedLevel = -1;
             Application.urls.Clear();
             Application.quit = false;
+        }
+
+        // Plays one frame of the given seconds.
+        public static void Frame(float seconds)
+        {
+            ClearRecords();
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
             foreach (var s in scene.ToList().SelectMany(o => o.components).OfType<MonoBehaviour>())
@@ -108,11 +114,7 @@ namespace UnityEngine
             Screen.height = 720;
             Screen.showCursor = true;
             GUI.skin = null;
-            GUI.drawn.Clear();
-            Gizmos.drawn.Clear();
-            Application.loadedLevel = -1;
-            Application.urls.Clear();
-            Application.quit = false;
+            ClearRecords();
         }
     }
 
