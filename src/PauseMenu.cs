@@ -22,13 +22,11 @@ public class PauseMenu : MonoBehaviour
 
     public virtual void Update()
     {
-        bool propertyValue;
-        propertyValue = true;
         // Resuming and pausing must set the same three globals to opposite values, or pause state
         // and time or sound drift apart.
         if (Input.GetKeyDown("escape"))
         {
-            if (pauseEnabled == propertyValue)
+            if (pauseEnabled)
             {
                 pauseEnabled = false;
                 Time.timeScale = 1;
@@ -55,11 +53,9 @@ public class PauseMenu : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool propertyValue;
-        propertyValue = true;
         GUI.skin.box.font = pauseMenuFont;
         GUI.skin.button.font = pauseMenuFont;
-        if (pauseEnabled == propertyValue)
+        if (pauseEnabled)
         {
             if (GUI.Button(new Rect(Screen.width / 2 - 125, Screen.height / 2 - 250, 250, 60f), "Rate Game"))
             {

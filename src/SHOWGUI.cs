@@ -23,9 +23,7 @@ public class SHOWGUI : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool propertyValue;
-        propertyValue = true;
-        if (toggleGUI == propertyValue)
+        if (toggleGUI)
         {
             GUI.Label(new Rect(10, 50, 500, 200), "TEXT");
         }

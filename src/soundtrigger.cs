@@ -17,7 +17,7 @@ public class soundtrigger : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter()
     {
-        var instance = (GameObject)Instantiate(SoundFile, transform.position, transform.rotation);
+        Instantiate(SoundFile, transform.position, transform.rotation);
 
     }
 
