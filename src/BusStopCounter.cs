@@ -34,7 +34,7 @@ public class BusStopCounter : MonoBehaviour
     {
         GUI.skin = mySkin;
         // The label is drawn at y 10, above Score's label at y 50.
-        GUI.Label(new Rect(10, 10, 500, 200), BusStopsFoundText.ToString());
+        GUI.Label(new Rect(10, 10, 500, 200), BusStopsFoundText);
     }
 
     public virtual void Main()

@@ -11,7 +11,7 @@ public class CoinPickup : MonoBehaviour
     public virtual void OnTriggerEnter(Collider info)
     {
         // Only a collider tagged Player collects the coin.
-        if ((info.tag == "Player"))
+        if (info.tag == "Player")
         {
             Debug.Log("Add coin counter here!");
             var instance = (Transform)Instantiate(coinEffect, transform.position, transform.rotation);

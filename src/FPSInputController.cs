@@ -25,7 +25,7 @@ public class FPSInputController : MonoBehaviour
         // Get the input vector from kayboard or analog stick
         var directionVector = new Vector3(Input.GetAxis("Horizontal"), 0f, Input.GetAxis("Vertical"));
         // Zero input is skipped so the division below never divides by a zero length.
-        if ((directionVector != Vector3.zero))
+        if (directionVector != Vector3.zero)
         {
             // Get the length of the directon vector and then normalize it
             var directionLength = directionVector.magnitude;

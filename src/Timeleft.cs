@@ -16,7 +16,7 @@ public class Timeleft : MonoBehaviour
     public virtual void Update()
     {
         timeLeft = timeLeft - Time.deltaTime;
-        if ((timeLeft < 0))
+        if (timeLeft < 0)
         {
             Main();
         }

@@ -86,7 +86,7 @@ public class Timer : MonoBehaviour
 
                 minute = (int)(secondNormal / 60);
                 second = (int)(secondNormal % 60);
-                millisecond = (int)(((secondNormal * 10) % 10));
+                millisecond = (int)((secondNormal * 10) % 10);
                 // Mathf.Max keeps each field from showing a negative number.
                 timer = string.Format("{0:00}:{1:00}:{2:00}", Mathf.Max(minute, 0), Mathf.Max(second, 0), Mathf.Max(millisecond, 0));
                 return timer;
@@ -105,7 +105,7 @@ public class Timer : MonoBehaviour
 
                 minute = (int)(secondCountDown / 60);
                 second = (int)(secondCountDown % 60);
-                millisecond = (int)(((secondCountDown * 10) % 10));
+                millisecond = (int)((secondCountDown * 10) % 10);
                 timer = string.Format("{0:00}:{1:00}:{2:00}", Mathf.Max(minute, 0), Mathf.Max(second, 0), Mathf.Max(millisecond, 0));
                 return timer;   
             }

@@ -33,7 +33,7 @@ public class Score : MonoBehaviour
     public virtual void OnGUI()
     {
         GUI.skin = mySkin;
-        GUI.Label(new Rect(10, 50, 500, 200), BusFaresText.ToString());
+        GUI.Label(new Rect(10, 50, 500, 200), BusFaresText);
     }
 
     public virtual void Main()
