@@ -22,22 +22,22 @@ public class Antiroll_Bar : MonoBehaviour
     /// </summary>
     public virtual void FixedUpdate()
     {
-        WheelHit WheelHit;
+        WheelHit hit;
         float travelL;
         float travelR;
         bool groundedL;
         bool groundedR;
         float antiRollForce;
-        WheelHit = new WheelHit();
+        hit = new WheelHit();
         // Travel 1 means fully extended. An airborne wheel keeps 1 and gets no force applied.
         travelL = 1f;
         travelR = 1f;
-        groundedL = WheelL.GetGroundHit(out WheelHit);
+        groundedL = WheelL.GetGroundHit(out hit);
         if (groundedL)
-            travelL = (-WheelL.transform.InverseTransformPoint(WheelHit.point).y - WheelL.radius) / WheelL.suspensionDistance;
-        groundedR = WheelR.GetGroundHit(out WheelHit);
+            travelL = (-WheelL.transform.InverseTransformPoint(hit.point).y - WheelL.radius) / WheelL.suspensionDistance;
+        groundedR = WheelR.GetGroundHit(out hit);
         if (groundedR)
-            travelR = (-WheelR.transform.InverseTransformPoint(WheelHit.point).y - WheelR.radius) / WheelR.suspensionDistance;
+            travelR = (-WheelR.transform.InverseTransformPoint(hit.point).y - WheelR.radius) / WheelR.suspensionDistance;
         // With AntiRoll 5000, travels 0.5 and 0.8 give -1500, so the left wheel is pushed up by
         // 1500.
         antiRollForce = (travelL - travelR) * AntiRoll;

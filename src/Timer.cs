@@ -68,7 +68,7 @@ public class Timer : MonoBehaviour
         float secondCountDown;
         int minute = default(int);
         int second = default(int);
-        int millisecond = default(int);
+        int tenths = default(int);
         string timer = null;
         {
             var timerStart = timerStartat;
@@ -86,9 +86,9 @@ public class Timer : MonoBehaviour
 
                 minute = (int)(secondNormal / 60);
                 second = (int)(secondNormal % 60);
-                millisecond = (int)((secondNormal * 10) % 10);
+                tenths = (int)((secondNormal * 10) % 10);
                 // Mathf.Max keeps each field from showing a negative number.
-                timer = string.Format("{0:00}:{1:00}:{2:00}", Mathf.Max(minute, 0), Mathf.Max(second, 0), Mathf.Max(millisecond, 0));
+                timer = string.Format("{0:00}:{1:00}:{2:00}", Mathf.Max(minute, 0), Mathf.Max(second, 0), Mathf.Max(tenths, 0));
                 return timer;
             }
             else if (CountDownTimer && !NormalTimer)
@@ -105,8 +105,8 @@ public class Timer : MonoBehaviour
 
                 minute = (int)(secondCountDown / 60);
                 second = (int)(secondCountDown % 60);
-                millisecond = (int)((secondCountDown * 10) % 10);
-                timer = string.Format("{0:00}:{1:00}:{2:00}", Mathf.Max(minute, 0), Mathf.Max(second, 0), Mathf.Max(millisecond, 0));
+                tenths = (int)((secondCountDown * 10) % 10);
+                timer = string.Format("{0:00}:{1:00}:{2:00}", Mathf.Max(minute, 0), Mathf.Max(second, 0), Mathf.Max(tenths, 0));
                 return timer;   
             }
         }
