@@ -45,10 +45,6 @@ public class Timer : MonoBehaviour
         GameOverGUI = new Rect(450f, 320f, 100f, 50f);
     }
 
-    static Timer()
-    {
-    }
-
     public virtual void Start()
     {
         startTime = 0f;

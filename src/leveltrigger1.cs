@@ -6,10 +6,6 @@ using UnityEngine;
 [Serializable]
 public class leveltrigger1 : MonoBehaviour
 {
-    public leveltrigger1()
-    {
-    }
-
     /// <summary>
     /// Any collider entering loads scene index 3, whatever its tag.
     /// </summary>

@@ -8,10 +8,6 @@ public class soundtrigger : MonoBehaviour
 {
     public GameObject SoundFile;
 
-    public soundtrigger()
-    {
-    }
-
     /// <summary>
     /// Spawns a new SoundFile copy at this trigger on every entry by any collider.
     /// </summary>
